@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,7 @@ public class GameTests
 		{
 			Object.Destroy(GameObject.Find(kept));
 		}
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Screen.width = width;
 		Screen.height = height;
 		Screen.dpi = dpi;
