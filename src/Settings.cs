@@ -149,8 +149,8 @@ public class Settings : MonoBehaviour {
     public void getJoystickInput()
     {
         JoystickInput = singleJoystick.GetInputDirection();
-        // Only a horizontally dominant direction sets left or right. An exact tie such as (0.5,
-        // 0.5), or no input, clears both.
+        // Only a horizontally dominant direction sets left or right. A vertically dominant one, an
+        // exact tie such as (0.5, 0.5), or no input, clears both.
         if ((JoystickInput.x > 0) && (Math.Abs(JoystickInput.x) > Math.Abs(JoystickInput.y)))
         {
             isRightButtonPress = true;
@@ -165,11 +165,13 @@ public class Settings : MonoBehaviour {
         }
         else if ((JoystickInput.y > 0) && (Math.Abs(JoystickInput.y) > Math.Abs(JoystickInput.x)))
         {
-            
+            isRightButtonPress = false;
+            isLeftButtonPress = false;
         }
         else if ((JoystickInput.y < 0) && (Math.Abs(JoystickInput.y) > Math.Abs(JoystickInput.x)))
         {
-            
+            isRightButtonPress = false;
+            isLeftButtonPress = false;
         }
         else
         {

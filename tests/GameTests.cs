@@ -73,8 +73,10 @@ public class GameTests
 	{
 		Open();
 		Assert.EndsWith("held: right", Program.Handle("drag 80 20"));
-		Assert.EndsWith("held: right", Program.Handle("drag 10 -80"));
+		Assert.EndsWith("held:", Program.Handle("drag 10 -80"));
 		Assert.EndsWith("held: left", Program.Handle("drag -60 10"));
+		Assert.EndsWith("held:", Program.Handle("drag 10 90"));
+		Program.Handle("drag 80 20");
 		Assert.EndsWith("held:", Program.Handle("drag 50 50"));
 	}
 
